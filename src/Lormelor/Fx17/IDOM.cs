@@ -1,0 +1,12 @@
+/*
+ * Default titles of the message boxes in Info.
+ */
+namespace Lormelor.Fx17
+{
+    public static class IDOM
+    {
+        public const string Error = "Error";
+        public const string Info = "Information";
+        public const string Warning = "Warning";
+    }
+}

@@ -36,12 +36,21 @@ namespace Lormelor.Wpf
             var newUri = (string)d.GetValue(UriProperty);
 
             var b = d as ButtonBase;
-            if (b != null && newUri != null)
+            if (b != null)
             {
-                // The lambda captures newUri, so each click launches the value that was current
-                // when the handler was added.
-                b.Click += (ss, ee) => { Process.Start(newUri); };
+                // Removing first keeps at most one handler, which launches the Uri current at the
+                // click; a null Uri leaves none.
+                b.Click -= OnClick;
+                if (newUri != null)
+                {
+                    b.Click += OnClick;
+                }
             }
+        }
+
+        private static void OnClick(object sender, RoutedEventArgs e)
+        {
+            Process.Start(GetUri((ButtonBase)sender));
         }
     }
 }

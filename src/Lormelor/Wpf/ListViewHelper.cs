@@ -129,7 +129,7 @@ namespace Lormelor.Wpf
             // string から SortData インスタンスを取得
             var sortData = GetSortData(gvc);
 
-            if (sortData == null) // 未設定なら新たに生成
+            if (newValue != null) // 設定のたびに新たに生成し、古い SortData を置き換える
             {
                 SetSortData(gvc, sortData = new SortData(newValue));
             }

@@ -3,7 +3,7 @@
  */
 namespace Lormelor.Fx17
 {
-    public static class IDOM
+    public static class MessageTitles
     {
         public const string Error = "Error";
         public const string Info = "Information";

@@ -27,7 +27,7 @@ namespace System
         {
             var result = Windows.MessageBox.Show(msg, title ?? MessageTitles.Warning, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
             // Only an explicit Yes gives true; every other result is false.
-            return result == Windows.MessageBoxResult.Yes ? true : false;
+            return result == Windows.MessageBoxResult.Yes;
         }
 
         public static bool? YesNoCancelBox(string msg, string title = null)

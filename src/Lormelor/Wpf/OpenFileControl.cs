@@ -29,7 +29,7 @@ namespace Lormelor.Wpf
 
             // ShowDialog gives true only on confirm; false or null leaves Path untouched and
             // raises no Opened.
-            if (res.GetValueOrDefault() && res != null)
+            if (res.GetValueOrDefault())
             {
                 Path = dlg.FileName;
 

@@ -43,7 +43,7 @@ namespace Lormelor.Wpf
             bool? res = dlg.ShowDialog();
             OnShown(res);
             // Path and Opened follow only a true result; cancelling leaves Path as it was.
-            if (res.GetValueOrDefault() && res != null)
+            if (res.GetValueOrDefault())
             {
                 Path = dlg.FileName;
 

@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Windows.Threading;
 
 namespace System.Windows
 {
@@ -12,8 +11,6 @@ namespace System.Windows
             app.Dispatcher.BeginInvoke(act);
         }
 
-
-        static DispatcherUnhandledExceptionEventHandler ap;
 
         /// <summary>以後の未処理の例外をメインスレッドで調べて、エラーをインフォします。</summary>
         public static void ProcessUnhandledExceptions(this Application app)

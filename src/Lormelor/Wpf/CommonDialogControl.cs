@@ -27,8 +27,8 @@ namespace Lormelor.Wpf
             // Without AllowDrop, neither the DragEnter handler nor the Drop handler below ever
             // runs.
             AllowDrop = true;
-            DragEnter += OpenFileControl_DragEnter;
-            Drop += OpenFileControl_Drop;
+            DragEnter += CommonDialogControl_DragEnter;
+            Drop += CommonDialogControl_Drop;
         }
 
         // ## 公開イベント
@@ -187,10 +187,10 @@ namespace Lormelor.Wpf
                     {
                         // Registered on the window, so executing Command from any element in that
                         // window calls Browse.
-                        var g = new CommandBinding(Command,
-                                                   (ss, ee) => this.Browse());
+                        var binding = new CommandBinding(Command,
+                                                         (ss, ee) => this.Browse());
 
-                        parentWindow.CommandBindings.Add(g);
+                        parentWindow.CommandBindings.Add(binding);
                     }
                 }
             }
@@ -233,9 +233,9 @@ namespace Lormelor.Wpf
         static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             // Forwards to the virtual hook, reading the new value back from Command.
-            var my = (CommonDialogControl)d;
+            var control = (CommonDialogControl)d;
 
-            my.OnCommandChanged((ICommand)e.OldValue, my.Command);
+            control.OnCommandChanged((ICommand)e.OldValue, control.Command);
         }
 
         protected virtual void OnCommandChanged(ICommand oldCommand, ICommand newCommand) { }
@@ -243,9 +243,9 @@ namespace Lormelor.Wpf
 
         static void OnPathChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var f = (CommonDialogControl)d;
+            var control = (CommonDialogControl)d;
 
-            f.OnPathChanged((string)e.OldValue, f.Path);
+            control.OnPathChanged((string)e.OldValue, control.Path);
         }
 
         /// <summary>
@@ -255,24 +255,24 @@ namespace Lormelor.Wpf
         protected virtual void OnPathChanged(string oldPath, string newPath) { }
 
         /// <summary>ドロップされたファイルのパスを指定。　</summary>
-        private void OpenFileControl_Drop(object sender, DragEventArgs e)
+        private void CommonDialogControl_Drop(object sender, DragEventArgs e)
         {
             // Only file-drop data is accepted; other dropped formats are ignored.
             if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
-                var xs = e.Data.GetData(DataFormats.FileDrop) as string[];
+                var files = e.Data.GetData(DataFormats.FileDrop) as string[];
 
                 // When several files are dropped, only the first path is used; a null or empty
                 // array leaves Path unchanged.
-                if (xs != null && xs.Length > 0)
+                if (files != null && files.Length > 0)
                 {
-                    Path = xs[0];
+                    Path = files[0];
                 }
             }
         }
 
         /// <summary>ファイルドロップ可否判定</summary>
-        private void OpenFileControl_DragEnter(object sender, DragEventArgs e)
+        private void CommonDialogControl_DragEnter(object sender, DragEventArgs e)
         {
             // Copy tells the drag source and cursor that a file drop is accepted; any other data
             // shows the no-drop effect.

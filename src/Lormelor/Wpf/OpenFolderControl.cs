@@ -23,7 +23,7 @@ namespace Lormelor.Wpf
 
         public OpenFolderControl()
         {
-            Unloaded += OpenFolderDialog_Unloaded;
+            Unloaded += OpenFolderControl_Unloaded;
         }
 
         public override sealed void Browse()
@@ -41,7 +41,7 @@ namespace Lormelor.Wpf
             }
         }
         
-        private void OpenFolderDialog_Unloaded(object sender, RoutedEventArgs e)
+        private void OpenFolderControl_Unloaded(object sender, RoutedEventArgs e)
         {
             if (dlg != null)
             {
